@@ -49,19 +49,13 @@ public class MetroTests
 	}
 	
 	[Fact]
-	public void MetroStopsAtTheStationOpensLeftDoorsAndDrivesOn()
+	public void MetroStopsAtTheStationThenDrivesOnAndThePlatformStartsAnew()
 	{
 		string[] blocks = Run(FullCycle);
 		Assert.Contains("metro plays open_left", blocks[5]);
 		Assert.StartsWith("0.0, 0.0, 10.0)", blocks[6]);
 		Assert.Contains("metro plays close_left", blocks[6]);
 		Assert.StartsWith("0.0, 0.0, 7.8)", blocks[8]);
-	}
-	
-	[Fact]
-	public void PlatformSceneComingRoundAgainStartsAnew()
-	{
-		string[] blocks = Run(FullCycle);
 		Assert.Contains("reload\nman plays init\nwoman plays init", blocks[7]);
 		Assert.Contains("train (-10.2, 0.0, 0.0)", blocks[8]);
 	}
