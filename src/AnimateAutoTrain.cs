@@ -10,6 +10,7 @@ public class AnimateAutoTrain : MonoBehaviour
     float doorTimer = 0;
 	Transform tform;
 	bool? doorsIsOpen = null;
+	bool launched = false;
 	
 	void OnEnable()
 	{
@@ -18,6 +19,7 @@ public class AnimateAutoTrain : MonoBehaviour
 		train.Launch(false);
 		tform = train.transform;
 		doorTimer = 0.0f;
+		launched = false;
 	}
 
 	/// <summary>
@@ -26,6 +28,11 @@ public class AnimateAutoTrain : MonoBehaviour
 	/// </summary>
 	void FixedUpdate()
 	{
+		// Once relaunched, the train is left to NavTrain until the scene is enabled again.
+		if(launched)
+		{
+			return;
+		}
 		tform.position = Vector3.Lerp(tform.position, target.position, Time.deltaTime);
 		if(Vector3.Distance(tform.position, target.position) < 0.05f)
 		{
@@ -51,12 +58,13 @@ public class AnimateAutoTrain : MonoBehaviour
 		if(doorsIsOpen == false)
 		{
 			doorTimer += Time.deltaTime;
-			// Once past 2 seconds this fires on every fixed step until the scene changes.
+			// Past 2 seconds this fires once per enable.
 			if(doorTimer > 2)
 			{
 				dynamicBounds.SetActive(true);
 				MiniSceneDirector.Instance.NextScene();
 				train.Launch(true);
+				launched = true;
 			}
 		}
 	}

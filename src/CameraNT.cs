@@ -65,8 +65,8 @@ public class CameraNT : MonoBehaviour
 	
 	void OnGUI ()
 	{
-		// Shows the rounded velocity magnitude with a km/h label.
-		UserInterface.Instance.LeftUpText = Mathf.RoundToInt(NT.rigidbody.velocity.magnitude) + " km/h";
+		// Shows the velocity in m/s converted to km/h.
+		UserInterface.Instance.LeftUpText = Mathf.RoundToInt(NT.rigidbody.velocity.magnitude * 3.6f) + " km/h";
 		
 		// Top is 1 and bottom 0, so pushing the thumb up raises the value.
 		NT.maxSpeedMult = GUI.VerticalSlider(sliderAccelRect, NT.maxSpeedMult, 1.0f, 0.0f, sliderAccel, thumbAccel);

@@ -29,8 +29,10 @@ public class FullScreenBannerCustom : MonoBehaviour
         {
             // Any Java-side failure is caught and only recorded in msg, so a missing class never
             // stops the scene change.
-            AndroidJavaObject jo = new AndroidJavaObject("com.am.events.Event");
-            jo.CallStatic("showInterstitial");
+            using (AndroidJavaObject jo = new AndroidJavaObject("com.am.events.Event"))
+            {
+                jo.CallStatic("showInterstitial");
+            }
             msg = "Success!";
         }
         catch (System.Exception e)

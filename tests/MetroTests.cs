@@ -64,13 +64,13 @@ public class MetroTests
 	public void ThrottleBoostAndBrakeDriveTheMetro()
 	{
 		string[] blocks = Run("tap 150 252\nwait 4\ntap 150 180\nwait 4\ntap 150 180\ntap 1100 252\nwait 1\n");
-		Assert.Contains("8 km/h", blocks[2]);
+		Assert.Contains("29 km/h", blocks[2]);
 		Assert.Contains("sound nabiraet skorost", blocks[2]);
 		// Boost doubles the top speed.
-		Assert.Contains("16 km/h", blocks[4]);
+		Assert.Contains("58 km/h", blocks[4]);
 		Assert.Contains("boostEnabled", blocks[4]);
 		Assert.Contains("boostDisabled", blocks[6]);
-		Assert.Contains("5 km/h", blocks[7]);
+		Assert.Contains("19 km/h", blocks[7]);
 	}
 	
 	[Fact]

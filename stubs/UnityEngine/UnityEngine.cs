@@ -263,11 +263,12 @@ namespace UnityEngine
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Debug.Log("sound " + clip.name); }
 	}
 	
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		string className;
 		public AndroidJavaObject(string className) { this.className = className; }
 		public void CallStatic(string methodName) { Debug.Log(className + "." + methodName + "()"); }
+		public void Dispose() { }
 	}
 	
 	/// <summary>
