@@ -147,21 +147,7 @@ namespace UnityEngine
 	
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
-		
-		public bool enabled
-		{
-			get { return isEnabled; }
-			set
-			{
-				bool changed = isEnabled != value;
-				isEnabled = value;
-				if(changed && gameObject.activeSelf)
-				{
-					Engine.Send(this, value ? "OnEnable" : "OnDisable");
-				}
-			}
-		}
+		public bool enabled = true;
 	}
 	
 	public class MonoBehaviour : Behaviour
