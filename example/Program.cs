@@ -10,7 +10,7 @@ class Program
 		new GameObject("resources").AddComponent<CustomResourcesManager>();
 		new GameObject("ui").AddComponent<UserInterface>();
 		new GameObject("banner").AddComponent<FullScreenBannerCustom>().DebugMode = true;
-		Transform needle = new GameObject("needle").AddComponent<newscript>().transform;
+		Transform needle = new GameObject("needle").AddComponent<RotateIntoPlace>().transform;
 		
 		// The metro train, driven round a loop of nav points from the camera
 		GameObject metro = new GameObject("metro");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class newscript : MonoBehaviour {
+public class RotateIntoPlace : MonoBehaviour {
 	
 	float _angle = 270;
 	float angleSpeed;
