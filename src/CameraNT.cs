@@ -50,12 +50,12 @@ public class CameraNT : MonoBehaviour
 		float sliderHeight = (Screen.height * 0.40f);
 		
 		// Button size is an eighth of the shorter screen side, e.g. 1280x720 gives 90.
-		float left = Mathf.Min(Screen.width, Screen.height) / 8f;
+		float buttonSize = Mathf.Min(Screen.width, Screen.height) / 8f;
 		
 		sliderAccelRect = new Rect(Screen.width * 0.1f, Screen.height * 0.35f, sliderWidth, sliderHeight);
 		sliderBrakeRect = new Rect(Screen.width * 0.85f, Screen.height * 0.35f, sliderWidth, sliderHeight);
-		reversButtonRect = new Rect(Screen.width * 0.1f, Screen.height * 0.1f, left, left);
-		boostButtonRect = new Rect(Screen.width * 0.085f, Screen.height * 0.2f, left, left);
+		reversButtonRect = new Rect(Screen.width * 0.1f, Screen.height * 0.1f, buttonSize, buttonSize);
+		boostButtonRect = new Rect(Screen.width * 0.085f, Screen.height * 0.2f, buttonSize, buttonSize);
 		thumbAccel.fixedWidth = sliderWidth;
 		// Each thumb is a tenth of the slider height, e.g. 720 high gives 288 and 28.8.
 		thumbAccel.fixedHeight = sliderHeight / 10;
