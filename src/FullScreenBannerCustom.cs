@@ -12,7 +12,7 @@ public class FullScreenBannerCustom : MonoBehaviour
 
     private void Awake()
     {
-        CustomResourcesManager.Instance.NewSceneEvent += new EmptyEventHandler(HandleNewSceneEvent);
+        CustomResourcesManager.Instance.NewSceneEvent += HandleNewSceneEvent;
     }
 
     private void HandleNewSceneEvent()
